@@ -200,8 +200,7 @@ public class Main : MonoBehaviour {
 			}
 		}
 
-			// The enemy stops when within 100 of the player, so contact depends on the player
-			// closing the gap.
+			// The enemy stops when within 100 of the player.
 			if (nX > X + 100) {
 				nAspace = false;
 				nX -= 13 * cv;
